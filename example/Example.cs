@@ -9,10 +9,10 @@ public static class Example {
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			Play(line);
-			GameObject trap = GameObject.Find("trap"), timer = GameObject.Find("timer");
+			Text timer = GameObject.Find("timer")?.GetComponent<Text>();
 			Console.Write("body " + Where("bodycenter") + " sword " + Where("end") + " chicken " + Where("Chicken"));
-			Console.Write(trap == null ? " no trap" : " trap");
-			Console.WriteLine(timer != null && timer.GetComponent<Text>().enabled ? " timer " + timer.GetComponent<Text>().text.Replace("\n", " ") : "");
+			Console.Write(GameObject.Find("trap") == null ? " no trap" : " trap");
+			Console.WriteLine(timer != null && timer.enabled ? " timer " + timer.text.Replace("\n", " ") : "");
 		}
 	}
 

@@ -8,7 +8,10 @@ using Xunit;
 public class JobTests {
 	static Vector3 At(string name) => GameObject.Find(name).transform.position;
 
-	static float Apart(Vector3 a, Vector3 b) => MathF.Sqrt((a - b).x * (a - b).x + (a - b).y * (a - b).y);
+	static float Apart(Vector3 a, Vector3 b) {
+		Vector3 d = a - b;
+		return MathF.Sqrt(d.x * d.x + d.y * d.y);
+	}
 
 	static float Angle() {
 		Vector3 d = At("end") - At("bodycenter");

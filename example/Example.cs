@@ -62,8 +62,9 @@ public static class Example {
 	// Level 0: the arena.
 	static void Arena() {
 		Gladiator(0).AddComponent<PlayerMove>();
-		GameObject.Find("Main Camera").AddComponent<CameraFix>();
-		GameObject.Find("Main Camera").AddComponent<CameraFitToPhoneScreen>();
+		GameObject camera = GameObject.Find("Main Camera");
+		camera.AddComponent<CameraFix>();
+		camera.AddComponent<CameraFitToPhoneScreen>();
 		GameObject.Find("gladiator").AddComponent<collisionTest>();
 		GameObject.Find("bodycenter").AddComponent<CollisionBody>();
 		GameObject.Find("end").AddComponent<collisionSword>();

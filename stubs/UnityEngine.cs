@@ -238,10 +238,8 @@ namespace UnityEngine {
 					Collider2D a = colliders[i], b = colliders[j];
 					Vector3 d = a.transform.position - b.transform.position;
 					bool now = !a.gone && !b.gone && d.x * d.x + d.y * d.y < (a.radius + b.radius) * (a.radius + b.radius);
-					if (now == touching.Contains((a, b))) continue;
+					if (now ? !touching.Add((a, b)) : !touching.Remove((a, b))) continue;
 					string message = now ? "OnTriggerEnter2D" : "OnTriggerExit2D";
-					if (now) touching.Add((a, b));
-					else touching.Remove((a, b));
 					a.gameObject.SendMessage(message, b);
 					b.gameObject.SendMessage(message, a);
 				}

@@ -32,9 +32,12 @@ public class ChickenTimer : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Setting won freezes the countdown, so the message stays.
+	/// Setting won freezes the countdown, so the message stays; after the time has passed zero no win counts.
 	/// </summary>
 	public void win(){
+		if (time < 0) {
+			return;
+		}
 		won = true;
 		text.text = "GUT GEMACHT SPIELER";
 	}

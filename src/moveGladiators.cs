@@ -68,7 +68,7 @@ public class moveGladiators : MonoBehaviour {
 
 	/// <summary>
 	/// Bounces off screen edges: the free end, not the pivot, is kept one pixel inside; each hit
-	/// reverses and pushes 5 degrees back inward.
+	/// reverses and pushes 5 degrees back inward, once in a corner.
 	/// </summary>
 	void wall(){
 		if(rotatePoint){
@@ -76,8 +76,7 @@ public class moveGladiators : MonoBehaviour {
 			if(screenPos.x<1||screenPos.x>Screen.width-1){
 				dirMod=-dirMod;
 				grade+=5*dirMod;
-			} 
-			if(screenPos.y<1||screenPos.y>Screen.height-1){
+			}else if(screenPos.y<1||screenPos.y>Screen.height-1){
 				dirMod=-dirMod;
 				grade+=5*dirMod;
 			}
@@ -86,8 +85,7 @@ public class moveGladiators : MonoBehaviour {
 			if(screenPos.x<1||screenPos.x>Screen.width-1){
 				dirMod=-dirMod;
 				grade+=5*dirMod;
-			} 
-			if(screenPos.y<1||screenPos.y>Screen.height-1){
+			}else if(screenPos.y<1||screenPos.y>Screen.height-1){
 				dirMod=-dirMod;
 				grade+=5*dirMod;
 			}

@@ -144,6 +144,10 @@ public class JobTests {
 		Assert.True(timer.enabled);
 		Example.Play("100");
 		Assert.False(timer.enabled);
+		// Reaching the green area after the time has run out is no win.
+		GameObject.Find("Chicken").transform.position = At("finish");
+		Example.Play("60");
+		Assert.False(timer.enabled);
 	}
 
 	[Fact]
@@ -155,5 +159,9 @@ public class JobTests {
 			lowest = MathF.Min(lowest, At("end").y);
 		}
 		Assert.InRange(lowest, -0.6f, -0.49f);
+		// Past a side and the bottom edge at once, it reverses once and steps 5 degrees back.
+		Load(1);
+		GameObject.Find("Main Camera").transform.position = new Vector3(-7, 5.5f, 0);
+		Assert.Equal(-5, Turned("2"), 3);
 	}
 }

@@ -4,7 +4,7 @@ public class PlayerMove : MonoBehaviour {
 
 	int dirMod = 1;
 	Vector3 g = new Vector3 (0, 0, 0);
-	float grade;
+	float angle;
 	bool rotatePoint;
 	float speed = 2f;
 	int waitAcl = 10;
@@ -78,12 +78,12 @@ public class PlayerMove : MonoBehaviour {
 			transform.position = end.transform.position;
 			player.transform.parent = transform;
 		}
-		if(grade>=360||grade<=-360){
-			grade=0;
+		if(angle>=360||angle<=-360){
+			angle=0;
 		}
 		// Adds 2 degrees per frame, so the turn rate depends on frame rate.
-		grade+=speed*dirMod;
-		transform.rotation = Quaternion.Euler(0, 0, grade);
+		angle+=speed*dirMod;
+		transform.rotation = Quaternion.Euler(0, 0, angle);
 	}
 	
 	void wall(){

@@ -7,7 +7,7 @@ public class moveGladiators : MonoBehaviour {
 
 	int dirMod = 1;
 	Vector3 g = new Vector3 (0, 0, 0);
-	float grade;
+	float angle;
 	bool rotatePoint;
 	float speed = 2;
 	int waitAcl = 10;
@@ -58,12 +58,12 @@ public class moveGladiators : MonoBehaviour {
 			transform.position = end.transform.position;
 			player.transform.parent = transform;
 		}
-		// Resets past a full turn so grade stays within about ±362 degrees.
-		if(grade>=360||grade<=-360){
-			grade=0;
+		// Resets past a full turn so angle stays within about ±362 degrees.
+		if(angle>=360||angle<=-360){
+			angle=0;
 		}
-		grade+=speed*dirMod;
-		transform.rotation = Quaternion.Euler(0, 0, grade);
+		angle+=speed*dirMod;
+		transform.rotation = Quaternion.Euler(0, 0, angle);
 	}
 
 	/// <summary>
@@ -75,19 +75,19 @@ public class moveGladiators : MonoBehaviour {
 			screenPos=Camera.main.WorldToScreenPoint(end.transform.position);
 			if(screenPos.x<1||screenPos.x>Screen.width-1){
 				dirMod=-dirMod;
-				grade+=5*dirMod;
+				angle+=5*dirMod;
 			}else if(screenPos.y<1||screenPos.y>Screen.height-1){
 				dirMod=-dirMod;
-				grade+=5*dirMod;
+				angle+=5*dirMod;
 			}
 		}else{
 			screenPos=Camera.main.WorldToScreenPoint(bodycenter.transform.position);
 			if(screenPos.x<1||screenPos.x>Screen.width-1){
 				dirMod=-dirMod;
-				grade+=5*dirMod;
+				angle+=5*dirMod;
 			}else if(screenPos.y<1||screenPos.y>Screen.height-1){
 				dirMod=-dirMod;
-				grade+=5*dirMod;
+				angle+=5*dirMod;
 			}
 		}
 	}

@@ -25,13 +25,13 @@ public class CollisionBody : MonoBehaviour
         } else {
             // Reverses only when no overlapping object shares this name, so entering two
             // same-named colliders flips once.
-            bool f = true;
+            bool firstOfName = true;
             foreach (GameObject g in currentCollisions) {
                 if (col.gameObject.name == g.name) {
-                    f = false;
+                    firstOfName = false;
                 }
             }
-            if (f) {
+            if (firstOfName) {
                 move.changeDir();
             }
             currentCollisions.Add(col.gameObject);

@@ -23,13 +23,13 @@ public class collisionSword : MonoBehaviour
 		if(col.tag == "trap"){
 			Destroy(col.gameObject);
 		}else{
-			bool f = true;
+			bool firstOfName = true;
 			foreach (GameObject g in currentCollisions){
 				if(col.gameObject.name == g.name){
-					f=false;
+					firstOfName=false;
 				}
 			}
-			if(f){
+			if(firstOfName){
 				move.changeDir();
 			}
 			currentCollisions.Add(col.gameObject);

@@ -1,4 +1,4 @@
-// One test a job of shared/JOBS.md, through the example's levels, then the rules that the jobs rest on. The
+// A test for each thing the game does, through the example's levels, then the rules that these rest on. The
 // stand-ins keep static state, so the tests stay in one class, which runs them one at a time.
 using System;
 using UnityEngine;
